@@ -32,6 +32,7 @@ public class Timer : MonoBehaviour {
 		AllTime = 0;
 		TimerMin = 0;
 		TimerSec = 0;
+		newrecord = false;
 	}
 
 	void FixedUpdate () {
