@@ -42,8 +42,9 @@ public static class Host {
 		float x, y;
 		int frames;
 		KeyCode key;
-		if (words[0] == "click" && Find (argument) != null) {
-			Find (argument).SendMessage ("OnMouseUp");
+		GameObject clicked = words[0] == "click" ? Find (argument) : null;
+		if (clicked != null) {
+			clicked.SendMessage ("OnMouseUp");
 			Step ();
 		} else if (words[0] == "click" && GUI.drawn.Contains ("[" + argument + "]")) {
 			GUI.pressed = argument;
@@ -114,10 +115,11 @@ public static class Host {
 			ball.transform.position = new Vector3 (position.x + body.velocity.x * Time.deltaTime, position.y + body.velocity.y * Time.deltaTime, position.z + body.velocity.z * Time.deltaTime);
 			position = ball.transform.position;
 			Vector3 toGoal = new Vector3 (goal.transform.position.x - position.x, goal.transform.position.y - position.y, goal.transform.position.z - position.z);
-			if (toGoal.sqrMagnitude < goalRadius * goalRadius && inGoal.Add (ball)) {
+			bool inside = toGoal.sqrMagnitude < goalRadius * goalRadius;
+			if (inside && inGoal.Add (ball)) {
 				goal.SendMessage ("OnTriggerEnter", ball.GetComponent<Collider> ());
 			}
-			if (toGoal.sqrMagnitude >= goalRadius * goalRadius && inGoal.Remove (ball)) {
+			if (!inside && inGoal.Remove (ball)) {
 				goal.SendMessage ("OnTriggerExit", ball.GetComponent<Collider> ());
 			}
 		}
