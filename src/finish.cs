@@ -111,9 +111,9 @@ public class finish : MonoBehaviour {
 			pause_on_off = 1;
 			AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.SmartBanner, AdmobAd.AdLayout.Center_Down);
 		}
-		// The countdown runs only once tim is set. Leaving the zone does not stop it, because tim
-		// is only cleared when S runs out.
-		if (tim == true)
+		// The countdown runs only once tim is set, and holds while paused. Leaving the zone does not
+		// stop it, because tim is only cleared when S runs out.
+		if (tim == true && pause_on_off == 0)
 		{
 		S-= Time.deltaTime;
 		}

@@ -152,7 +152,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_TwoPlayerGoalNeedsBothBalls () {
+	public void J10_TwoPlayerGoalNeedsBothBallsAndTheCountdownHoldsWhilePaused () {
 		Host.Start ();
 		Host.Run ("click level21");
 		finish goal = Host.Find ("goal").GetComponent<finish> ();
@@ -162,6 +162,10 @@ public class JobTests {
 		Host.Run ("run 100");
 		Assert.Equal (0, finish.pause_on_off);
 		MoveToGoal ("ball2");
+		Host.Run ("key Escape");
+		Host.Run ("run 60");
+		Assert.Equal (1, finish.pause_on_off);
+		Host.Run ("click Continue");
 		Host.Run ("run 60");
 		Assert.Equal (2, finish.pause_on_off);
 		Assert.Equal (1, PlayerPrefs.GetInt ("lvl_2_1"));
