@@ -19,7 +19,7 @@ public class Menucontroler : MonoBehaviour
 	public int star;
 	public int locked;
 	public int lockednum;
-	int butt;
+	int lvlnum;
 	public Transform check;
 	public Transform lockedicon;
 	public Camera camera1;
@@ -77,30 +77,30 @@ public class Menucontroler : MonoBehaviour
 		// A level button is locked unless the level before it in the same set is marked 1; idbut 1
 		// checks "lvl_1_0", which first run sets.
 		if (idbut >= 1 && idbut <= 20) {
-			butt = idbut;
+			lvlnum = idbut;
 			// star reads the level's own key, so a 1 there draws the completion check.
-			star = PlayerPrefs.GetInt ("lvl_1_" + butt);
+			star = PlayerPrefs.GetInt ("lvl_1_" + lvlnum);
 			lockednum = idbut - 1;
 			locked = PlayerPrefs.GetInt ("lvl_1_" + lockednum);
 		}
 		
 		if (idbut >= 21 && idbut <= 40) {
-			butt = idbut - 20;
-			star = PlayerPrefs.GetInt ("lvl_2_" + butt);
+			lvlnum = idbut - 20;
+			star = PlayerPrefs.GetInt ("lvl_2_" + lvlnum);
 			lockednum = idbut - 21;
 			locked = PlayerPrefs.GetInt ("lvl_2_" + lockednum);
 		} 
 		
 		if (idbut >= 41 && idbut <= 60) { 
-			butt = idbut - 40; 
-			star = PlayerPrefs.GetInt ("lvl_3_" + butt);
+			lvlnum = idbut - 40; 
+			star = PlayerPrefs.GetInt ("lvl_3_" + lvlnum);
 			lockednum = idbut - 41;
 			locked = PlayerPrefs.GetInt ("lvl_3_" + lockednum);
 		}  
 		
 		if (idbut >= 61 && idbut <= 80) { 
-			butt = idbut - 60; 
-			star = PlayerPrefs.GetInt ("lvl_4_" + butt); 
+			lvlnum = idbut - 60; 
+			star = PlayerPrefs.GetInt ("lvl_4_" + lvlnum); 
 			lockednum = idbut - 61;
 			locked = PlayerPrefs.GetInt ("lvl_4_" + lockednum); 
 		} 
@@ -112,8 +112,8 @@ public class Menucontroler : MonoBehaviour
 				locked = 1;
 			} 
 			
-			butt = idbut - 60;  
-			star = PlayerPrefs.GetInt ("lvl_1_" + butt);  
+			lvlnum = idbut - 60;  
+			star = PlayerPrefs.GetInt ("lvl_1_" + lvlnum);  
 		} 
 		
 		if (idbut >= 85 && idbut <= 88) { 
@@ -121,8 +121,8 @@ public class Menucontroler : MonoBehaviour
 				locked = 1;
 			}
 			
-			butt = idbut - 64; 
-			star = PlayerPrefs.GetInt ("lvl_2_" + butt); 
+			lvlnum = idbut - 64; 
+			star = PlayerPrefs.GetInt ("lvl_2_" + lvlnum); 
 		} 
 		
 		if (idbut >= 89 && idbut <= 92) { 
@@ -130,8 +130,8 @@ public class Menucontroler : MonoBehaviour
 				locked = 1;
 			} 
 			
-			butt = idbut - 68; 
-			star = PlayerPrefs.GetInt ("lvl_3_" + butt); 
+			lvlnum = idbut - 68; 
+			star = PlayerPrefs.GetInt ("lvl_3_" + lvlnum); 
 		} 
 		
 		if (idbut >= 93 && idbut <= 96) { 
@@ -139,8 +139,8 @@ public class Menucontroler : MonoBehaviour
 				locked = 1;
 			} 
 			
-			butt = idbut - 72; 
-			star = PlayerPrefs.GetInt ("lvl_4_" + butt); 
+			lvlnum = idbut - 72; 
+			star = PlayerPrefs.GetInt ("lvl_4_" + lvlnum); 
 		}
 
 		// Any value other than 1, including the 0 of a missing key, shows the lock icon.
