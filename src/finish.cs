@@ -56,8 +56,8 @@ public class finish : MonoBehaviour {
 	void Start () {
 		AdmobAd.Instance().HideBannerAd();
 		pause_on_off = 0;
-		// A value of -1 keeps the screen from dimming during play.
-		Screen.sleepTimeout = -1;
+		// NeverSleep keeps the screen from dimming during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		sum = 0;
 		pl1 = 0;
 		pl2 = 0;

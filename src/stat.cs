@@ -16,7 +16,7 @@ public class stat : MonoBehaviour {
 		summa2 = 0;
 		summa3 = 0;
 		summa4 = 0;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Each key is 1 once that level is finished and 0 if it was never set, so each sum falls
 		// between 0 and 20.
 		for (int a = 1; a <= 20; a++)

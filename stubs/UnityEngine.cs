@@ -274,6 +274,10 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public static class Time {
 		// One frame is one physics step.
 		public static float deltaTime = 0.02f;
