@@ -16,6 +16,6 @@ public class PlayerPrefsAll : MonoBehaviour
 			PlayerPrefs.SetInt ("lvl_2_" + i, 1);
 			PlayerPrefs.SetInt ("lvl_3_" + i, 1);
 			PlayerPrefs.SetInt ("lvl_4_" + i, 1);
-		} // end for
-	} // end OnMouseUp() 
-} // end PlayerPrefsAll
+		}
+	}
+}
